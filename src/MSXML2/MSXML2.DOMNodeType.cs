@@ -1,0 +1,25 @@
+using System.Runtime.InteropServices;
+
+namespace MSXML2
+{
+  /// <summary>
+  /// Values follow the W3C DOM nodeType numbering; NODE_INVALID 0 is used for none.
+  /// </summary>
+  [TypeIdentifier("f5078f18-c551-11d3-89b9-0000f81fe221", "MSXML2.DOMNodeType")]
+  public enum DOMNodeType
+  {
+    NODE_INVALID = 0,
+    NODE_ELEMENT = 1,
+    NODE_ATTRIBUTE = 2,
+    NODE_TEXT = 3,
+    NODE_CDATA_SECTION = 4,
+    NODE_ENTITY_REFERENCE = 5,
+    NODE_ENTITY = 6,
+    NODE_PROCESSING_INSTRUCTION = 7,
+    NODE_COMMENT = 8,
+    NODE_DOCUMENT = 9,
+    NODE_DOCUMENT_TYPE = 10,
+    NODE_DOCUMENT_FRAGMENT = 11,
+    NODE_NOTATION = 12,
+  }
+}
