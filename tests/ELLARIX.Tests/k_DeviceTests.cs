@@ -90,6 +90,16 @@ namespace ELLARIX.Tests
     }
 
     [Fact]
+    public void RegistrationAddsAndRemovesTheDeviceCategory()
+    {
+      string ls_Key = @"CLSID\{84014E94-4AFF-4E6D-99FA-F8A076799876}\Implemented Categories\{58235a6e-3564-11d4-2293-00a0cc20d58c}";
+      k_ELLARIX.RegisterFunction(typeof(k_ELLARIX));
+      Assert.NotNull(Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(ls_Key));
+      k_ELLARIX.UnregisterFunction(typeof(k_ELLARIX));
+      Assert.Null(Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(ls_Key));
+    }
+
+    [Fact]
     public void ErrorCodesHaveTheirTexts()
     {
       k_ELLARIX lk_Plugin = new k_ELLARIX();

@@ -85,6 +85,32 @@ namespace ELLARIX.Tests
     }
 
     [Fact]
+    public void HelpOpensTheHelpPageInTheBrowser()
+    {
+      string ls_Received = Path.GetTempFileName();
+      string ls_Path = Environment.GetEnvironmentVariable("PATH");
+      Environment.SetEnvironmentVariable("PATH", Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory + "/../../../../../stubs") + ":" + ls_Path);
+      Environment.SetEnvironmentVariable("IEXPLORE_LOG", ls_Received);
+      try
+      {
+        k_ELLARIX lk_Plugin = Plugin(16);
+        k_Dialog.Run(() => lk_Plugin.ShowConfigDialog2(0, null, null), ak_Form =>
+        {
+          k_Dialog.Click(ak_Form, "button_Help");
+          k_Dialog.WaitFor(() => File.ReadAllText(ls_Received).Length > 0);
+          k_Dialog.Click(ak_Form, "button_Cancel");
+        });
+        Assert.Equal("http://localhost:8889/Help/en-US/default.htm?bill_acceptor_ellarix.htm", File.ReadAllText(ls_Received).Trim());
+      }
+      finally
+      {
+        Environment.SetEnvironmentVariable("PATH", ls_Path);
+        Environment.SetEnvironmentVariable("IEXPLORE_LOG", null);
+        File.Delete(ls_Received);
+      }
+    }
+
+    [Fact]
     public void DeviceDescription()
     {
       k_ELLARIX lk_Plugin = Plugin(1);
