@@ -16,7 +16,6 @@ namespace MPOST
     /// </summary>
     internal class r_Device
     {
-      internal string ms_Port;
       internal string ms_DeviceType;
       internal string ms_SerialNumber;
       internal int mi_Revision;
@@ -35,7 +34,6 @@ namespace MPOST
     {
       Unplug(as_Port);
       r_Device lr_Device = new r_Device();
-      lr_Device.ms_Port = as_Port;
       lr_Device.ms_DeviceType = as_DeviceType;
       lr_Device.ms_SerialNumber = as_SerialNumber;
       lr_Device.mi_Revision = ai_Revision;

@@ -27,11 +27,10 @@ namespace ELLARIX.Tests
     /// </summary>
     internal static readonly double[] mr_Table = { 5, 10, 20, 50, 100, 200, 500 };
 
-    internal k_Host(int ai_Port, bool ab_Escrow, bool ab_Plugged = true)
+    internal k_Host(int ai_Port, bool ab_Escrow)
     {
       ms_Port = "COM" + ai_Port;
-      if (ab_Plugged) MPOST.k_Simulator.Plug(ms_Port, "EBDS-TEST", "SN-1", 123, "EUR", mr_Table);
-      else MPOST.k_Simulator.Unplug(ms_Port);
+      MPOST.k_Simulator.Plug(ms_Port, "EBDS-TEST", "SN-1", 123, "EUR", mr_Table);
       mk_Plugin.BasePath = AppDomain.CurrentDomain.BaseDirectory + "/";
       mk_Plugin.Load(Host.k_XmlDom.Wrap(Settings(ai_Port, ab_Escrow)));
       mk_Plugin.Init(null, Host.k_LogFile.Create(mk_Log), 0);
