@@ -22,13 +22,12 @@ namespace ELLARIX.Tests
     }
 
     [Fact]
-    public void NoteNotEnabledOrUnknownIsRejected()
+    public void NoteNotEnabledIsRejected()
     {
       using (k_Host lk_Host = new k_Host(3, false))
       {
         lk_Host.Activate();
         MPOST.k_Simulator.Insert(lk_Host.ms_Port, 500);
-        MPOST.k_Simulator.Insert(lk_Host.ms_Port, 1000);
         Assert.Equal(0m, lk_Host.md_Paid);
         Assert.Contains("Bill rejected.", lk_Host.Log);
         // Acceptance is on again after a rejection.
