@@ -105,7 +105,7 @@ namespace ELLARIX.Example
           break;
         case "unplug": MPOST.k_Simulator.Unplug(ar_Words[1]); break;
         case "insert":
-          if (!MPOST.k_Simulator.Insert(ar_Words[1], double.Parse(ar_Words[2], CultureInfo.InvariantCulture))) Console.WriteLine("no acceptor has " + ar_Words[1] + " open");
+          if (!MPOST.k_Simulator.Insert(ar_Words[1], double.Parse(ar_Words[2], CultureInfo.InvariantCulture))) Console.WriteLine("note not taken: no acceptor has " + ar_Words[1] + " open, or the device is busy with another note");
           break;
         case "signal":
           if (!MPOST.k_Simulator.Signal(ar_Words[1], ar_Words[2], ar_Words.Length > 3 ? double.Parse(ar_Words[3], CultureInfo.InvariantCulture) : 0)) Console.WriteLine("no acceptor has " + ar_Words[1] + " open");

@@ -293,17 +293,19 @@ namespace MPOST
 
     /// <summary>
     /// The device read a note: a value of its table that is enabled is held in escrow while
-    /// acceptance is on, any other note is rejected.
+    /// acceptance is on, any other note is rejected. While the device is not idle (a note held,
+    /// stacking or returning) it draws no note in; false then.
     /// </summary>
-    internal void ReadNote(double ad_Value)
+    internal bool ReadNote(double ad_Value)
     {
       bool lb_Escrow = false;
       lock (mk_Lock)
       {
+        if (me_State != State.Idling) return false;
         Bill[] lr_Values = mr_Device == null ? new Bill[0] : mr_Device.mr_BillValues;
         for (int li = 0; li < lr_Values.Length && !lb_Escrow; li++)
         {
-          if (lr_Values[li].Value == ad_Value && mr_Enables[li] && mb_EnableAcceptance && me_State == State.Idling)
+          if (lr_Values[li].Value == ad_Value && mr_Enables[li] && mb_EnableAcceptance)
           {
             lb_Escrow = true;
             me_DocType = DocumentType.Bill;
@@ -315,13 +317,14 @@ namespace MPOST
       if (lb_Escrow)
       {
         if (OnEscrow != null) OnEscrow(this, EventArgs.Empty);
-        return;
+        return true;
       }
       if (OnRejected != null) OnRejected(this, EventArgs.Empty);
       lock (mk_Lock)
       {
         if (me_State == State.Rejected) me_State = State.Idling;
       }
+      return true;
     }
 
     internal void RaiseCondition(string as_Condition, double ad_Value)

@@ -64,15 +64,13 @@ namespace MPOST
     }
 
     /// <summary>
-    /// Feeds a note of the given value into the device. False when no acceptor has the device
-    /// open, so nobody reads the note.
+    /// Feeds a note of the given value into the device. False when the note is not taken: no
+    /// acceptor has the device open, or the device is busy with another note.
     /// </summary>
     public static bool Insert(string as_Port, double ad_Value)
     {
       Acceptor lk_Acceptor = OpenedBy(as_Port);
-      if (lk_Acceptor == null) return false;
-      lk_Acceptor.ReadNote(ad_Value);
-      return true;
+      return lk_Acceptor != null && lk_Acceptor.ReadNote(ad_Value);
     }
 
     /// <summary>

@@ -53,11 +53,17 @@ namespace ELLARIX.Tests
         Assert.Throws<Win32Exception>(() => lk_Host.mk_Plugin.GetCoinValue(1));
         Assert.Equal(0m, lk_Host.md_Paid);
 
+        // A second note is not drawn in while the first is held.
+        Assert.False(MPOST.k_Simulator.Insert(lk_Host.ms_Port, 20));
+        Assert.Equal(50m, lk_Host.md_Escrowed);
+        Assert.Equal(1, lk_Host.mk_Plugin.CoinCount);
+        Assert.DoesNotContain("Bill rejected.", lk_Host.Log);
+
         lk_Host.mk_Plugin.AcceptAll();
         k_Host.WaitFor(() => lk_Host.md_Paid == 50m);
         Assert.Equal(0, lk_Host.mk_Plugin.CoinCount);
 
-        MPOST.k_Simulator.Insert(lk_Host.ms_Port, 10);
+        k_Host.WaitFor(() => MPOST.k_Simulator.Insert(lk_Host.ms_Port, 10));
         Assert.Equal(1, lk_Host.mk_Plugin.CoinCount);
         lk_Host.mk_Plugin.RejectAll();
         k_Host.WaitFor(() => lk_Host.Log.Contains("Note 01: '10 Euro' was rejected"));
