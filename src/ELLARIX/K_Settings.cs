@@ -97,6 +97,7 @@ namespace ELLARIX
 			}
 			catch (Exception)
 			{
+				throw;		// the caller must learn that the settings were not all written
 			}
 		}
 
@@ -170,6 +171,10 @@ namespace ELLARIX
 			}
 			if (!lb_Found)
 				mk_CoinOrBillSettings = null;		//remove null settings
+			else
+				for (int i = 0; i < 16; i++)
+					if (mk_CoinOrBillSettings[i] == null)
+						mk_CoinOrBillSettings[i] = new k_CoinOrBill();		//position missing from the settings
 		}
 
 		private void Save(MSXML2.IXMLDOMNode ak_DevNode, int ai_Indent)

@@ -245,7 +245,7 @@ namespace ELLARIX
 				try
 				{
 					// use reflection to access private Acceptor method and get SerialPort instance
-					var lk_MethodInfo = this.GetType().GetMethod("getTransport", BindingFlags.NonPublic | BindingFlags.Instance);
+					var lk_MethodInfo = typeof(Acceptor).GetMethod("getTransport", BindingFlags.NonPublic | BindingFlags.Instance);
 					var lk_Port       = (EBDS_SerialPort) lk_MethodInfo.Invoke(this, new object[] { });
 
 					// A port that is still open is left alone; only the stream of a closed port is
@@ -367,6 +367,23 @@ namespace ELLARIX
 				}
 
 				this.SetBillValueEnables(ref lk_Enables);
+
+				// remove what an earlier Init left subscribed when it failed or was closed without Exit
+				this.OnCashBoxCleanlinessDetected	-= this.CashBoxCleanlinessDelegate;
+				this.OnCashBoxRemoved				-= this.CashBoxRemovedDelegate;
+				this.OnCashBoxAttached				-= this.CashBoxAttachedDelegate;
+				this.OnCheated						-= this.CheatedDelegate;
+				this.OnSendMessageFailure			-= this.ErrorOnSendMessageDelegate;
+				this.OnEscrow						-= this.EscrowedDelegate;
+				this.OnFailureDetected				-= this.FailureDetectedDelegate;
+				this.OnInvalidCommand				-= this.InvalidCommandDelegate;
+				this.OnJamDetected					-= this.JamDetectedDelegate;
+				this.OnPUPEscrow					-= this.PUPEscrowDelegate;
+				this.OnRejected						-= this.RejectedDelegate;
+				this.OnReturned						-= this.ReturnedDelegate;
+				this.OnStacked						-= this.StackedDelegate;
+				this.OnStackerFull					-= this.StackerFullDelegate;
+				this.OnStallDetected		       	-= this.StallDetectedDelegate;
 
 				// subscribe to device events
 				this.OnCashBoxCleanlinessDetected	+= this.CashBoxCleanlinessDelegate;

@@ -618,6 +618,8 @@ namespace ELLARIX
           // The thread is aborted only if it has not ended within the timeout, which Deactivate
           // sets to 500 ms.
           mk_Thread.Abort();
+          // The aborted worker never resets the flag, so it is reset here for the next Activate.
+          mb_StoppingEvent = false;
         }
         mk_Thread = null;
       }

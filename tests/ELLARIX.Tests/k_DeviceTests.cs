@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using Xunit;
 
 namespace ELLARIX.Tests
@@ -31,6 +32,30 @@ namespace ELLARIX.Tests
 
         lk_Host.mk_Plugin.Deactivate();
         Assert.False(lk_Host.mk_Plugin.Active);
+      }
+    }
+
+    [Fact]
+    public void WorkerAbortedByDeactivateIsStartedAgainByActivate()
+    {
+      using (k_Host lk_Host = new k_Host(14, true))
+      {
+        // The host's log stays busy while the worker reports the init, so Deactivate waits its
+        // 500 ms and aborts the worker.
+        lock (lk_Host.mk_Log)
+        {
+          lk_Host.mk_Plugin.Activate();
+          Thread.Sleep(3000);
+          lk_Host.mk_Plugin.Deactivate();
+        }
+        Assert.False(lk_Host.mk_Plugin.Active);
+
+        // The new worker polls again, so the escrowed note is stacked.
+        lk_Host.mk_Plugin.Activate();
+        k_Host.WaitFor(() => MPOST.k_Simulator.Insert(lk_Host.ms_Port, 50));
+        k_Host.WaitFor(() => lk_Host.md_Escrowed == 50m);
+        lk_Host.mk_Plugin.AcceptAll();
+        k_Host.WaitFor(() => lk_Host.md_Paid == 50m);
       }
     }
 

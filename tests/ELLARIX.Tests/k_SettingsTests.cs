@@ -37,6 +37,18 @@ namespace ELLARIX.Tests
       Assert.Equal("20 Euro", lk_Reloaded.GetNoteDescription(2));
       Assert.False(lk_Reloaded.IsNoteEnabled(6));
 
+      // Settings that hold only some positions are saved whole, with the others off.
+      XmlElement lk_Partial = k_Host.Settings(12, true);
+      foreach (XmlNode lk_Node in lk_Partial.SelectNodes("coin-bill[@position!='3']"))
+        lk_Partial.RemoveChild(lk_Node);
+      lk_Plugin.Load(Host.k_XmlDom.Wrap(lk_Partial));
+      XmlDocument lk_Saved = new XmlDocument();
+      lk_Saved.AppendChild(lk_Saved.CreateElement("device"));
+      lk_Plugin.Save(Host.k_XmlDom.Wrap(lk_Saved.DocumentElement));
+      Assert.Equal(16, lk_Saved.SelectNodes("device/coin-bill").Count);
+      Assert.Equal("20 Euro", ((XmlElement)lk_Saved.SelectSingleNode("device/coin-bill[@position='3']")).GetAttribute("desc"));
+      Assert.Equal("False", ((XmlElement)lk_Saved.SelectSingleNode("device/coin-bill[@position='1']")).GetAttribute("enabled"));
+
       lk_Plugin.LoadDefaultSettings();
       Assert.False(lk_Plugin.Enabled);
       Assert.False(lk_Plugin.EscrowEnabled);
