@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.Drawing;
 using System.Windows.Forms;
+using ELLARIX.Interop;
 
 namespace ELLARIX
 {
@@ -262,7 +263,7 @@ namespace ELLARIX
       get
       {
         // not implemented
-        throw new Win32Exception(unchecked((int)0x80004001), string.Empty);
+        throw new Win32Exception(k_Win32Api.E_NOTIMPL, string.Empty);
       }
     }
 
@@ -317,7 +318,7 @@ namespace ELLARIX
 
     public void Poll(DateTime CurDateTime)
     {
-      throw new Win32Exception(unchecked((int)0x80004001), string.Empty); // not implemented
+      throw new Win32Exception(k_Win32Api.E_NOTIMPL, string.Empty); // not implemented
     }
 
     public void ShowConfigDialog(int ah_ParentWnd, string as_Currency, int ai_Digits, int ai_SymPlacement, object av_SiteCash_)
@@ -396,7 +397,7 @@ namespace ELLARIX
       get
       {
 				// not implemented
-				throw new Win32Exception(unchecked((int)0x80004001), string.Empty);
+				throw new Win32Exception(k_Win32Api.E_NOTIMPL, string.Empty);
       }
     }
 
@@ -405,7 +406,7 @@ namespace ELLARIX
       get
       {
 				// not implemented
-				throw new Win32Exception(unchecked((int)0x80004001), string.Empty);
+				throw new Win32Exception(k_Win32Api.E_NOTIMPL, string.Empty);
       }
     }
 
@@ -414,38 +415,38 @@ namespace ELLARIX
       get
       {
 				// not implemented
-				throw new Win32Exception(unchecked((int)0x80004001), string.Empty);
+				throw new Win32Exception(k_Win32Api.E_NOTIMPL, string.Empty);
       }
     }
 
     public decimal CheckChange(decimal amount)
     {
 			// not implemented
-			throw new Win32Exception(unchecked((int)0x80004001), string.Empty);
+			throw new Win32Exception(k_Win32Api.E_NOTIMPL, string.Empty);
 		}
 
     public void DebitTrial(decimal amount)
     {
 			// not implemented
-			throw new Win32Exception(unchecked((int)0x80004001), string.Empty);
+			throw new Win32Exception(k_Win32Api.E_NOTIMPL, string.Empty);
 		}
 
     public void EnterPullMode(decimal amount)
     {
 			// not implemented
-			throw new Win32Exception(unchecked((int)0x80004001), string.Empty);
+			throw new Win32Exception(k_Win32Api.E_NOTIMPL, string.Empty);
 		}
 
     public void ExitPullMode(bool avb_EatMoney)
     {
 			// not implemented
-			throw new Win32Exception(unchecked((int)0x80004001), string.Empty);
+			throw new Win32Exception(k_Win32Api.E_NOTIMPL, string.Empty);
 		}
 
     public void PayOutChange(decimal amount)
     {
 			// not implemented
-			throw new Win32Exception(unchecked((int)0x80004001), string.Empty);
+			throw new Win32Exception(k_Win32Api.E_NOTIMPL, string.Empty);
 		}
 
     #endregion
@@ -488,7 +489,7 @@ namespace ELLARIX
     public void Accept(int al_SlotNumber)
     {
 			// not implemented
-			throw new Win32Exception(unchecked((int)0x80004005), string.Empty);
+			throw new Win32Exception(k_Win32Api.E_FAIL, string.Empty);
 		}
 
     public void AcceptAll()
@@ -507,7 +508,7 @@ namespace ELLARIX
       // ArgumentOutOfRangeException.
       if (mk_EscrowList.Count <= al_SlotNumber)
       {
-        throw new Win32Exception(unchecked((int)0x80070057), string.Empty); // Invalid inddex
+        throw new Win32Exception(k_Win32Api.E_INVALIDARG, string.Empty);
       }
 
       // Configured values are stored scaled by 10000; for example 50000 gives 5.
@@ -517,7 +518,7 @@ namespace ELLARIX
     public void Reject(int al_SlotNumber)
     {
 			// not implemented
-			throw new Win32Exception(unchecked((int)0x80004005), string.Empty);
+			throw new Win32Exception(k_Win32Api.E_FAIL, string.Empty);
 		}
 
     public void RejectAll()
@@ -531,11 +532,10 @@ namespace ELLARIX
     // ISiteCashEscrowDevice2
     public string GetNoteHtmlString(int ai_Index)
     {
-      // Note indices run from 0 to 15, matching the 16 entries assumed in the settings array;
-      // 0x80070057 is E_INVALIDARG.
+      // Note indices run from 0 to 15, matching the 16 entries assumed in the settings array.
       if (ai_Index < 0 || ai_Index > 15)
       {
-        throw new Win32Exception(unchecked((int)0x80070057), string.Empty); // Invalid inddex
+        throw new Win32Exception(k_Win32Api.E_INVALIDARG, string.Empty);
       }
 
       if (mk_Settings.mb_Enabled && mk_Settings.mk_CoinOrBillSettings != null)
@@ -554,7 +554,7 @@ namespace ELLARIX
     {
       if (ai_Index < 0 || ai_Index > 15)
       {
-        throw new Win32Exception(unchecked((int)0x80070057), string.Empty); // Invalid inddex
+        throw new Win32Exception(k_Win32Api.E_INVALIDARG, string.Empty);
       }
 
       if (!mk_Settings.mb_Enabled || mk_Settings.mk_CoinOrBillSettings == null)
@@ -569,7 +569,7 @@ namespace ELLARIX
     {
       if (ai_Index < 0 || ai_Index > 15)
       {
-        throw new Win32Exception(unchecked((int)0x80070057), string.Empty); // Invalid inddex
+        throw new Win32Exception(k_Win32Api.E_INVALIDARG, string.Empty);
       }
 
       if (!mk_Settings.mb_Enabled || mk_Settings.mk_CoinOrBillSettings == null)
@@ -584,7 +584,7 @@ namespace ELLARIX
     {
       if (ai_Index < 0 || ai_Index > 15)
       {
-        throw new Win32Exception(unchecked((int)0x80070057), string.Empty); // Invalid inddex
+        throw new Win32Exception(k_Win32Api.E_INVALIDARG, string.Empty);
       }
 
       if (!mk_Settings.mb_Enabled || mk_Settings.mk_CoinOrBillSettings == null)
