@@ -629,7 +629,7 @@ namespace ELLARIX
 			// Unmapped bills are stacked without an accepted notice, so the application never gets
 			// index -1 here.
 			if (li_Index >= 0)
-				this.Fire_NotifyNoteAccepted(this.DocInfoToIndex());
+				this.Fire_NotifyNoteAccepted(li_Index);
 
 			this.mi_LastEscrowedBillIndex = -1;
 

@@ -338,7 +338,6 @@ namespace ELLARIX
       k_ValidationDeviceForm lk_Dlg = new k_ValidationDeviceForm(mk_Settings, as_Currency);
       k_HandleWrapper lk_Window = new k_HandleWrapper(new IntPtr(ah_ParentWnd));
       lk_Dlg.ShowDialog(lk_Window);
-      DialogResult lk_DialogResult = lk_Dlg.DialogResult;
       lk_Dlg.Dispose();
     }
 
@@ -346,7 +345,7 @@ namespace ELLARIX
     {
       // The formatter object is ignored; currency "Eur" with 2 digits and symbol placement 0 is
       // passed instead.
-      ShowConfigDialog(hParentWnd, "Eur", (int)2, 0, ak_SiteCash_);
+      ShowConfigDialog(hParentWnd, "Eur", 2, 0, ak_SiteCash_);
     }
 
     public void ShowConfigDialog3(int hParentWnd, string sISOcode, string sCurrency, int iDigits, int iSymPlacement, object av_SiteCash_)
@@ -512,7 +511,7 @@ namespace ELLARIX
       }
 
       // Configured values are stored scaled by 10000; for example 50000 gives 5.
-      return (mk_Settings.mk_CoinOrBillSettings[mk_EscrowList[al_SlotNumber].mi_Index].mr_Value / (decimal)10000.0);
+      return (mk_Settings.mk_CoinOrBillSettings[mk_EscrowList[al_SlotNumber].mi_Index].mr_Value / 10000m);
     }
 
     public void Reject(int al_SlotNumber)
@@ -808,12 +807,12 @@ namespace ELLARIX
               foreach (k_EscrowItem loItem in mk_EscrowList)
               {
                 // For example, two escrowed notes configured as 50000 and 100000 add up to 15.
-                ld_Value += mk_Settings.mk_CoinOrBillSettings[loItem.mi_Index].mr_Value / (decimal)10000.0;
+                ld_Value += mk_Settings.mk_CoinOrBillSettings[loItem.mi_Index].mr_Value / 10000m;
               }
             }
             else
             {
-              ld_Value = mk_Settings.mk_CoinOrBillSettings[ai_Index].mr_Value / (decimal)10000.0; ;
+              ld_Value = mk_Settings.mk_CoinOrBillSettings[ai_Index].mr_Value / 10000m;
             }
             mk_EscrowList.Clear();
           }
@@ -824,7 +823,7 @@ namespace ELLARIX
           break;
 
         case e_EscrowAction.Escrow:
-          ld_Value = mk_Settings.mk_CoinOrBillSettings[ai_Index].mr_Value / (decimal)10000.0;
+          ld_Value = mk_Settings.mk_CoinOrBillSettings[ai_Index].mr_Value / 10000m;
           lock (this)
           {
             mk_EscrowList.Add(new k_EscrowItem(ai_Index, ld_Value));
@@ -854,7 +853,7 @@ namespace ELLARIX
             {
               foreach (k_EscrowItem item in mk_EscrowList)
               {
-                ld_Value += mk_Settings.mk_CoinOrBillSettings[item.mi_Index].mr_Value / (decimal)10000.0;
+                ld_Value += mk_Settings.mk_CoinOrBillSettings[item.mi_Index].mr_Value / 10000m;
               }
             }
             mk_EscrowList.Clear();

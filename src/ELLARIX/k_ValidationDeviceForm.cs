@@ -236,7 +236,7 @@ namespace ELLARIX
           r_ConfigSet lr_Config = new r_ConfigSet();
           foreach (XmlNode lr_Attribute in lk_ConfigNode.Attributes)
           {
-            ls_Value = lr_Attribute.Value.ToString();
+            ls_Value = lr_Attribute.Value;
             switch (lr_Attribute.Name)
             {
               case "productcode" : lr_Config.ms_ProductCode = ls_Value; break;
@@ -254,7 +254,7 @@ namespace ELLARIX
             k_Settings.k_CoinOrBill lr_CoinOrBill = new k_Settings.k_CoinOrBill();
             foreach (XmlNode lr_Attribute in lk_BillNode.Attributes)
             {
-              ls_Value = lr_Attribute.Value.ToString();
+              ls_Value = lr_Attribute.Value;
               switch (lr_Attribute.Name) {
                 case "position" : li_Pos = int.Parse(ls_Value); break;
                 case "enabled"  : lr_CoinOrBill.mb_Enabled = bool.Parse(ls_Value); break;
@@ -649,7 +649,7 @@ namespace ELLARIX
       if (mb_SuspendEvents) return;
       try 
       {
-        double ld_Value = double.Parse((sender as TextBox).Text, NumberStyles.Currency);
+        double.Parse((sender as TextBox).Text, NumberStyles.Currency);
         checkBox_Activate.Enabled = true;
       } 
       catch (Exception) { e.Cancel = true; }
