@@ -626,7 +626,7 @@ namespace ELLARIX
 
     protected void RunProc()
     {
-      bool lb_DidSleep = false;
+      bool lb_WasOpen = false;
       bool lb_DoLoop = true;
       e_EscrowAction le_EscrowAction;
 
@@ -675,7 +675,7 @@ namespace ELLARIX
 
             // This records whether the port was already open before Init; the init failure is
             // logged only when it was.
-            lb_DidSleep = mk_Device.IsOpen;
+            lb_WasOpen = mk_Device.IsOpen;
             if (mk_Device.Init())
             {
               ReportNotification((mk_Device.CapDeviceType ? mk_Device.DeviceType : "Device")
@@ -690,7 +690,7 @@ namespace ELLARIX
                 SetErrorCode(k_SiteCashErrors.e_Error.CannotInitDevice);
               }
 
-              if (lb_DidSleep)
+              if (lb_WasOpen)
               {
                 ReportError(k_SiteCashErrors.GetErrorString(k_SiteCashErrors.e_Error.CannotInitDevice));
 
@@ -755,11 +755,11 @@ namespace ELLARIX
 
     private void Report(string as_Message, e_LogLevel ae_Level)
     {
-      object lb_Nothing = null;
+      object lk_Parameters = null;
       if (mk_LogFile != null)
       {
         // Messages are logged with the fixed id 2107 and the source name "IXRIFEN EBDS".
-        mk_LogFile.Write(2107, (short)ae_Level, "IXRIFEN EBDS", as_Message, ref lb_Nothing);
+        mk_LogFile.Write(2107, (short)ae_Level, "IXRIFEN EBDS", as_Message, ref lk_Parameters);
       }
     }
 

@@ -176,14 +176,14 @@ namespace ELLARIX
     }
 
     
-    private bool LoadCurrencyDescriptions(string ls_Path)
+    private bool LoadCurrencyDescriptions(string as_Path)
     {
       mk_CurrencyDescriptionMap = new Dictionary<string, r_CurrencyDescription>();
 
       try
       {
         XmlDocument lk_Config = new XmlDocument();
-        lk_Config.Load(ls_Path);
+        lk_Config.Load(as_Path);
         XmlNodeList lk_Nodes = lk_Config.SelectNodes("configs/descriptions/unit");
 
         foreach (XmlNode lk_Node in lk_Nodes)
@@ -220,14 +220,14 @@ namespace ELLARIX
     }
 
     
-    private bool LoadConfigPresets(string ls_Path)
+    private bool LoadConfigPresets(string as_Path)
     {
       mk_ConfigPreSets = new List<r_ConfigSet>();
 
       try
       {
         XmlDocument lk_Config = new XmlDocument();
-        lk_Config.Load(ls_Path);
+        lk_Config.Load(as_Path);
         XmlNodeList lk_Configs = lk_Config.SelectNodes("configs/config");
 
         foreach (XmlNode lk_ConfigNode in lk_Configs)
@@ -420,19 +420,19 @@ namespace ELLARIX
     {
       // read installed bill values from device
       bool[] lr_BillValueEnables = mk_Device.GetBillValueEnables();
-      MPOST.Bill[] lr_BillEnables = mk_Device.BillValues;
+      MPOST.Bill[] lr_BillValues = mk_Device.BillValues;
       // Bounded by both the device's list and the 16 slots.
       for (int li_Idx = 0; (li_Idx < lr_BillValueEnables.Length) && (li_Idx < 16); li_Idx++)
       {
         mk_CoinOrBillSettings[li_Idx].mb_Enabled = lr_BillValueEnables[li_Idx];
         // Values at or below 0.0001 count as an empty slot, and the channel becomes unavailable.
-        if (lr_BillEnables[li_Idx].Value > 0.0001)
+        if (lr_BillValues[li_Idx].Value > 0.0001)
         {
           mk_CoinOrBillSettings[li_Idx].mb_Available = true;
-          mk_CoinOrBillSettings[li_Idx].mr_Value = k_Settings.Double2Currency(lr_BillEnables[li_Idx].Value);
+          mk_CoinOrBillSettings[li_Idx].mr_Value = k_Settings.Double2Currency(lr_BillValues[li_Idx].Value);
           // The key is Country followed by the value truncated to four digits, so country "XX"
           // with value 5.0 gives "XX0005", and 0.5 gives "XX0000".
-          string ls_Key = string.Format("{0}{1:d4}", lr_BillEnables[li_Idx].Country, (int)lr_BillEnables[li_Idx].Value);
+          string ls_Key = string.Format("{0}{1:d4}", lr_BillValues[li_Idx].Country, (int)lr_BillValues[li_Idx].Value);
           if (mk_CurrencyDescriptionMap.TryGetValue(ls_Key, out r_CurrencyDescription lr_CurrencyDesc))
           {
             mk_CoinOrBillSettings[li_Idx].ms_Description = lr_CurrencyDesc.ms_Description;
@@ -440,7 +440,7 @@ namespace ELLARIX
           }
           else
           {
-            mk_CoinOrBillSettings[li_Idx].ms_Description = string.Format("{0} {1}", lr_BillEnables[li_Idx].Value, lr_BillEnables[li_Idx].Country);
+            mk_CoinOrBillSettings[li_Idx].ms_Description = string.Format("{0} {1}", lr_BillValues[li_Idx].Value, lr_BillValues[li_Idx].Country);
             mk_CoinOrBillSettings[li_Idx].ms_ImageFilename = "";
           }
         }
